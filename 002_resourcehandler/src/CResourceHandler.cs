@@ -206,6 +206,7 @@ namespace resource_handler
 					// Copying into a new Bitmap lets the stream be closed below; an Image read
 					// from a stream keeps needing that stream for its lifetime.
 					Bitmap bmap = new Bitmap(image1);
+					image1.Dispose();
 					imageObject = bmap;
 				}
 				else
