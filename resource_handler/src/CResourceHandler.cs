@@ -22,9 +22,9 @@ namespace resource_handler
 		// synonym for open square bracket and at sign
 		private const string OPEN_BRACKET_AT					    = "[@";	
 		// synonym for equal sign and single quote
-		private const string EQUALS_DASH						    = "='";	
+		private const string EQUALS_QUOTE						    = "='";	
 		// synonym for close single quote close square bracket
-		private const string DASH_CLOSE_BRACKET					= "']";	
+		private const string QUOTE_CLOSE_BRACKET					= "']";	
 		//resource constants
 		private const string RESOURCE_CONTROLWIDTH	 			= "controlwidth";
 		private const string RESOURCE_CONTROLHEIGHT 				= "controlheight";
