@@ -66,14 +66,12 @@ namespace resource_handler
 				//decrypt the file
 				secure.ISecure iEncoder = new secure.CEncodeDecode();
 				string sfileContent    = string.Empty;
-				CCustomException  objcustomExc;
 
 				//check if the fie exists
 				if (File.Exists(sResfileName) == false)
 				{
-					synerror error1 = new synerror((ulong)errorid.RES_COULD_NOT_LOAD_FILE , RESOURCE_HANDLER, GetType().ToString() + ", CResourceHandler", Environment.StackTrace.ToString());
-					objcustomExc = new custom_exception.CCustomException(error1);
-					throw objcustomExc;
+					synerror error = new synerror((ulong)errorid.RES_COULD_NOT_LOAD_FILE , RESOURCE_HANDLER, GetType().ToString() + ", CResourceHandler", Environment.StackTrace);
+					throw new CCustomException(error);
 				}
 				
 				// The key and IV are taken as ASCII bytes, so they must match exactly the ones
@@ -131,14 +129,12 @@ namespace resource_handler
 				//decrypt the file
 				secure.ISecure iEncoder = new secure.CEncodeDecode();
 				string sfileContent    = string.Empty;
-				CCustomException  objcustomExc;
 
 				//check if the fie exists
 				if (File.Exists(sResfileName) == false)
 				{
-					synerror error1 = new synerror((ulong)errorid.RES_COULD_NOT_LOAD_FILE , RESOURCE_HANDLER, GetType().ToString() + ", CResourceHandler", Environment.StackTrace.ToString());
-					objcustomExc = new custom_exception.CCustomException(error1);
-					throw objcustomExc;
+					synerror error = new synerror((ulong)errorid.RES_COULD_NOT_LOAD_FILE , RESOURCE_HANDLER, GetType().ToString() + ", CResourceHandler", Environment.StackTrace);
+					throw new CCustomException(error);
 				}
 				
 				// Decryption and indexing are repeated here, so the constructor and this method
@@ -192,34 +188,30 @@ namespace resource_handler
 					outputValue =  m_dataView[index][RESOURCE_VALUE].ToString();
 				}
 				
-				byte[] theBytes = new byte [outputValue.Length];
 				// An empty or missing value decodes to a zero-length stream, so an unknown key
 				// still reaches the image or image list branch below and fails there, surfacing as
 				// a no-data error instead of returning null.
-				theBytes = Convert.FromBase64String(outputValue);
+				byte[] theBytes = Convert.FromBase64String(outputValue);
 				MemoryStream outputStream = new MemoryStream(theBytes);
 				// The type column decides the format: any non-empty type is read as a single
 				// image, an empty type as a serialized ImageListStreamer.
 				if(!strType.Equals(String.Empty))
 				{
-					Image image1 = Image.FromStream( outputStream );
+					Image image = Image.FromStream( outputStream );
 					// Copying into a new Bitmap lets the stream be closed below; an Image read
 					// from a stream keeps needing that stream for its lifetime.
-					Bitmap bmap = new Bitmap(image1);
-					image1.Dispose();
-					imageObject = bmap;
+					imageObject = new Bitmap(image);
+					image.Dispose();
 				}
 				else
 				{
-					ImageListStreamer iImage = null;
 					BinaryFormatter bFormat = new BinaryFormatter();
 					// The binder limits what the formatter may build to ImageListStreamer; any
 					// other type name in the stream throws a SerializationException, which the
 					// catch below reports as no data found.
 					bFormat.Binder = new ImageListStreamerBinder();
 					
-					iImage = (ImageListStreamer)(bFormat.Deserialize(outputStream));
-					imageObject = iImage;
+					imageObject = (ImageListStreamer)bFormat.Deserialize(outputStream);
 				}
 
 				outputStream.Close();
@@ -230,7 +222,7 @@ namespace resource_handler
 				{
 					// Any decode or deserialization failure, including an unknown key, is tagged
 					// as no data found.
-					ex.Source = ((ulong)errorid.RES_NO_DATA_FOUND).ToString() + "|" + ex.Source;
+					ex.Source = ((ulong)errorid.RES_NO_DATA_FOUND).ToString() + PIPE + ex.Source;
 				}
 				CCustomException.Rethrow(ex);
 			}
