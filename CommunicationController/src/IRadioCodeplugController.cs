@@ -21,7 +21,7 @@ namespace CommunicationController
 		/// The buffer is passed by ref, so the implementation may replace the array itself rather
 		/// than only fill it.
 		/// </summary>
-		void ReadSection(CommCtnl_BCodeplug_Section_E eSection, ref byte[] alDataList);
-		void WriteSection(CommCtnl_BCodeplug_Section_E eSection, ref byte[] alDataList);
+		void ReadSection(CommCtnl_BCodeplug_Section_E eSection, ref byte[] abData);
+		void WriteSection(CommCtnl_BCodeplug_Section_E eSection, ref byte[] abData);
 	}
 }
